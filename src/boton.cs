@@ -1,0 +1,33 @@
+[System.Serializable]
+public class boton : UnityEngine.MonoBehaviour
+{
+    private UnityEngine.Ray ray;
+    public string previousLevel;
+
+    private UnityEngine.RaycastHit hit;
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        if (UnityEngine.Input.GetMouseButtonDown(0))
+        {
+            ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
+            if (UnityEngine.Physics.Raycast(ray, out hit, 100))
+            {
+                // The backfromApp flag is set on any hit, not just on the back object.
+                UnityEngine.PlayerPrefs.SetInt("backfromApp", 1);
+                if (!((UnityEngine.Object)hit.transform.gameObject == (UnityEngine.Object)null))
+                {
+                    // previousLevel is set in the Inspector and must name a scene in the build.
+                    if (((UnityEngine.Object)hit.transform.gameObject).name == "back")
+                    {
+                        UnityEngine.Application.LoadLevel(previousLevel);
+                    }
+                }
+            }
+        }
+    }
+}

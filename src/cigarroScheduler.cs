@@ -1,0 +1,73 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Spawns cigarettes at random intervals while comenzar is true.
+/// </summary>
+[Serializable]
+public class cigarroScheduler : MonoBehaviour
+{
+	private float timer;
+
+	private float randomTimer;
+
+	private int randomBicho;
+
+	private GameObject bicho;
+
+	private bool comenzar;
+
+	private int delta;
+
+	public cigarroScheduler()
+	{
+		comenzar = true;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if (!(Time.time - timer <= randomTimer) && comenzar)
+		{
+			timer = Time.time;
+			GameObject[] array = GameObject.FindGameObjectsWithTag("cigarros");
+			// Each time the count of "cigarros"-tagged objects is a multiple of 10, including
+			// zero, the interval range moves up by 2 s.
+			if (array.Length % 10 == 0)
+			{
+				delta += 2;
+			}
+			// With delta 2 the next spawn comes between 3 and 6 s later.
+			randomTimer = UnityEngine.Random.Range(1f + (float)delta, 4f + (float)delta);
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("cigarro"));
+			float num;
+			// Spawn x is random in −0.3 to 0.6 and y is fixed at 1.6; the second random draw
+			// becomes the fall speed, 0.1 to 1.4 units per second.
+			float num2 = (num = UnityEngine.Random.Range(-0.3f, 0.6f));
+			Vector3 position = gameObject.transform.position;
+			float y;
+			float x;
+			position.x = (x = num);
+			gameObject.transform.position = position;
+			num = UnityEngine.Random.Range(0.1f, 1.4f);
+			float num3 = (y = 1.6f);
+			Vector3 position2 = gameObject.transform.position;
+			float z;
+			position2.y = (z = y);
+			gameObject.transform.position = position2;
+			((cigarroMov)gameObject.GetComponent(typeof(cigarroMov))).setDirection(num);
+		}
+	}
+
+	public virtual void comenzarMethod(bool comenzar)
+	{
+		this.comenzar = comenzar;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
