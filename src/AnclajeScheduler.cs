@@ -224,6 +224,9 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
         // The start id is stored under the mapped type, so levantarse and acostarse share the
         // "horario" range.
         UnityEngine.PlayerPrefs.SetInt(	"inicio_notification_number_" + obtenerTipoNotificacion(tipoNotificacion), notification_id);
+        // Reactivating (not from the UI) uses the number of slots saved when the type was set up.
+        if (!isFromUI)
+            cantidad = UnityEngine.PlayerPrefs.GetInt("cantidad_info_" + tipoNotificacion);
         UnityEngine.PlayerPrefs.SetInt ("cantidad_info_"+tipoNotificacion,cantidad);
 
         
