@@ -249,7 +249,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time => (float)Engine.tiempo;
+        // Trigger messages come from the physics step, whose clock runs one step behind the frame's.
+        public static float time => (float)(Engine.enFisica ? Engine.tiempo - Engine.Paso : Engine.tiempo);
 
         public static float deltaTime => Engine.Paso;
     }
@@ -477,6 +478,7 @@ namespace UnityEngine
     {
         public const float Paso = 0.02f;
         internal static double tiempo;
+        internal static bool enFisica;
         static int frame;
         internal static string nivel;
         internal static readonly List<GameObject> objetos = new List<GameObject>();
@@ -561,7 +563,9 @@ namespace UnityEngine
                 if (Invocar(mb, "Start", null) is IEnumerator rutina)
                     mb.StartCoroutine(rutina);
             }
+            enFisica = true;
             Disparadores();
+            enFisica = false;
             foreach (var mb in Comportamientos(activos).Where(m => m.iniciado))
                 Invocar(mb, "Update", null);
             foreach (var c in corrutinas.ToList())
