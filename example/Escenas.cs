@@ -185,7 +185,7 @@ public static class Escenas
         juego.audioJs = Audio(go);
         juego.audioJs2 = Audio(go);
         juego.timerText = Texto("reloj", "00:00", 0, 0.9f);
-        var zona = Obj("zonaFuego", 0, -0.5f);
+        var zona = Obj("zonaFuego");
         zona.transform.position = new Vector3(0, -0.5f, 1);
         var caja = zona.AddComponent<Collider>();
         caja.isTrigger = true;

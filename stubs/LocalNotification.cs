@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public static class LocalNotification
 {
-    public static readonly Dictionary<int, string> programadas = new Dictionary<int, string>();
+    internal static readonly Dictionary<int, string> programadas = new Dictionary<int, string>();
 
     public static void SendNotification(int id, long delaySeconds, string message)
     {

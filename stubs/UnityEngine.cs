@@ -202,13 +202,16 @@ namespace UnityEngine
     {
     }
 
+    // There is no sound here: playing and stopping change nothing that the scripts read.
     public class AudioSource : Component
     {
-        public bool isPlaying;
+        public void Play()
+        {
+        }
 
-        public void Play() => isPlaying = true;
-
-        public void Stop() => isPlaying = false;
+        public void Stop()
+        {
+        }
     }
 
     public class WaitForSeconds
@@ -361,7 +364,7 @@ namespace UnityEngine
     {
         internal static System.Random azar = new System.Random(0);
 
-        public static float Range(float min, float max) => min + (max - min) * (float)azar.NextDouble();
+        public static float Range(float min, float max) => min + (max - min) * azar.Next(0, 1 << 24) / ((1 << 24) - 1f);
 
         public static int Range(int min, int max) => azar.Next(min, max);
     }
