@@ -17,16 +17,16 @@ public class progressBar : MonoBehaviour {
 		if (llenando)
 		{
 			Vector3 scala = transform.localScale;
-			scala.x = Mathf.Min(scala.x + velocidad * Time.deltaTime, Mathf.Min(objetivo, 1));
+			scala.x = Mathf.Min(scala.x + velocidad * Time.deltaTime, objetivo);
 			transform.localScale = scala;
-			if (scala.x >= Mathf.Min(objetivo, 1))
+			if (scala.x >= objetivo)
 				llenando = false;
 		}
 	}
 
 	public virtual void startProgress (float valor)
 	{
-		objetivo = valor;
+		objetivo = Mathf.Min(valor, 1);
 		llenando = true;
 	}
 }
