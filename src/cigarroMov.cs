@@ -98,25 +98,28 @@ public class cigarroMov : MonoBehaviour
 		if (comenzarFuego)
 		{
 			// Fire stages are timed from timerFuego, set on contact: start at 0 s, middle after 2
-			// s, end after 4 s, explosion after 6 s.
-			if (tipoFuego == 0 && !(Time.time - timerFuego <= 0f))
+			// s, end after 4 s, explosion after 6 s. Each stage replaces the one before it.
+			if (tipoFuego == 0 && !(Time.time - timerFuego < 0f))
 			{
 				fuegoAnim = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("fuegoIni"));
 				tipoFuego = 1;
 			}
 			else if (tipoFuego == 1 && !(Time.time - timerFuego <= 2f))
 			{
+				UnityEngine.Object.Destroy(fuegoAnim);
 				fuegoAnim = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("fuegoMedio"));
 				tipoFuego = 2;
 			}
 			else if (tipoFuego == 2 && !(Time.time - timerFuego <= 4f))
 			{
+				UnityEngine.Object.Destroy(fuegoAnim);
 				fuegoAnim = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("fuegoEnd"));
 				tipoFuego = 3;
 			}
 			else if (tipoFuego == 3 && !(Time.time - timerFuego <= 6f))
 			{
 				tipoFuego = 4;
+				UnityEngine.Object.Destroy(fuegoAnim);
 				fuegoAnim = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("fuegoExplotion"));
 				// Turning this off makes OnTriggerExit ignore later exits, so the explosion cannot
 				// be cancelled.

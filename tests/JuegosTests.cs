@@ -60,6 +60,7 @@ public class JuegosTests : Prueba
         Assert.Null(Objeto("fuegoMedio(Clone)"));
         Correr("wait 0.2");
         Assert.NotNull(Objeto("fuegoMedio(Clone)"));
+        Assert.Null(Objeto("fuegoIni(Clone)"));
         Correr("wait 2");
         Assert.NotNull(Objeto("fuegoEnd(Clone)"));
         Correr("wait 2");
