@@ -41,12 +41,12 @@ public class formularioOriginal : MonoBehaviour
     }
 
     /// <summary>
-    /// Blinks the object by toggling it every 0.5 s, a 1 s cycle. It loops until the coroutine
-    /// stops or the object is destroyed.
+    /// Blinks the object by toggling it every 0.5 s, a 1 s cycle. It loops while the object's
+    /// TextMesh still reads "---" and ends with the object shown.
     /// </summary>
     public virtual System.Collections.IEnumerator tintinear(GameObject go)
     {
-        while (true)
+        while (go.GetComponent<TextMesh>().text == "---")
         {
             go.active = false;
             yield return new WaitForSeconds(0.5f);

@@ -20,6 +20,13 @@ public class MenuTests : Prueba
         Assert.Null(Objeto("application"));
         Correr("tap nombreText", "type Ana", "tap apellidoText", "type Paz", "tap celularText", "type 5551234");
         Assert.Equal("Paz", form.texto2Mesh.text);
+        // A filled field stops blinking: once its last half second is over, its text stays shown.
+        Correr("wait 0.5");
+        for (int i = 0; i < 4; i++)
+        {
+            Correr("wait 0.3");
+            Assert.NotNull(Objeto("apellido"));
+        }
         Assert.Null(Objeto("okButtonForm"));
         Correr("tap emailText", "type ana@example.org");
         Assert.NotNull(Objeto("okButtonForm"));
