@@ -31,7 +31,7 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject boton;
 
     private bool mustReturn = false;
-    private int timeReturn = 0;
+    private float timeReturn = 0;
     /// <summary>
     /// Glasses counted per day, indexed by the first character of a glass object's name, so that
     /// character must be a digit from 0 to 6.
@@ -73,9 +73,8 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
         cantidad = 2;
-		// arrayVasos is only created after this two-second wait.
-		yield return new UnityEngine.WaitForSeconds(2);
 		arrayVasos = new System.Collections.ArrayList();
+		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Debug.Log("Starst "+tipoNotificacion+" scheduler");
     }
 
@@ -209,7 +208,7 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
     {
         //Primero cancelo todas las notificaciones de este tipo que existian 
         //cancelo solo las de ese tipo
-        if (UnityEngine.PlayerPrefs.HasKey("inicio_notification_number_" + tipoNotificacion))
+        if (UnityEngine.PlayerPrefs.HasKey("inicio_notification_number_" + obtenerTipoNotificacion(tipoNotificacion)))
             SendMessage("CancelNotification", obtenerTipoNotificacion(tipoNotificacion));
 
 
@@ -350,7 +349,7 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
 			anclaje5.SetActive(false);
 			anclaje6.SetActive(false);
             mustReturn = true;
-            timeReturn = (int)UnityEngine.Time.time;
+            timeReturn = UnityEngine.Time.time;
 
         }
     }
