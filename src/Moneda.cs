@@ -37,8 +37,7 @@ public class Moneda : MonoBehaviour
 		target = (GameObject.Find("ninja").transform);
 		// Vuelvo a la posición que tenia.
 		int value = 0;
-		Quaternion rotation = transform.rotation;
-		rotation.y = value;
+		Quaternion rotation = Quaternion.Euler(0, value, 0);
 		(transform.rotation) = (rotation);
 	}
 }

@@ -142,9 +142,9 @@ public class preguntasScheduler : MonoBehaviour {
 				}
 				else
 				{
-					// Any other hit closes the answer. This needs an answer already chosen, since
-					// answer starts null.
-					answer.active = false;
+					// Any other hit closes the answer, if one was chosen; answer starts null.
+					if (answer != null)
+						answer.active = false;
 					popUpAnswer.active = false;
 					pregs.active = true;
 				}
