@@ -117,19 +117,13 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
         // slots visible; a count of zero or less shows none.
         for (i = 1; i <= 6; i++)
         {
-            object tempVar = this.GetType().GetField("anclaje" + i).GetValue(this);
-            if (!(tempVar is UnityEngine.GameObject))
-                tempVar = Boo.Lang.Runtime.RuntimeServices.Coerce(tempVar, typeof(UnityEngine.GameObject));
-            anclaje = ((UnityEngine.GameObject)(tempVar));
+            anclaje = (UnityEngine.GameObject)this.GetType().GetField("anclaje" + i).GetValue(this);
             anclaje.active = false;
         }
         //show
         for (i = 1; i <= cantidad; i++)
         {
-            object tempVar_2 = this.GetType().GetField("anclaje" + i).GetValue(this);
-            if (!(tempVar_2 is UnityEngine.GameObject))
-                tempVar_2 = Boo.Lang.Runtime.RuntimeServices.Coerce(tempVar_2, typeof(UnityEngine.GameObject));
-            anclaje = ((UnityEngine.GameObject)(tempVar_2));
+            anclaje = (UnityEngine.GameObject)this.GetType().GetField("anclaje" + i).GetValue(this);
             anclaje.active = true;
         }
     }
@@ -170,10 +164,7 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
 	                    keyboard = UnityEngine.TouchScreenKeyboard.Open(text, UnityEngine.TouchScreenKeyboardType.ASCIICapable);
 	                    // A "form" object's name plus "Mesh" must match a TextMesh field on this
 	                    // class.
-	                    object tempVar = this.GetType().GetField(name + "Mesh").GetValue(this);
-	                    if (!(tempVar is UnityEngine.TextMesh))
-	                        tempVar = Boo.Lang.Runtime.RuntimeServices.Coerce(tempVar, typeof(UnityEngine.TextMesh));
-	                    textoMesh = ((UnityEngine.TextMesh)(tempVar));
+	                    textoMesh = (UnityEngine.TextMesh)this.GetType().GetField(name + "Mesh").GetValue(this);
 	                    keyboard.text = string.Empty;
 	                }
 	                else if (hit.transform.tag == "vaso")
@@ -240,15 +231,9 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
             for (int orden = 1; orden <= cantidad; orden++)
             {
             	if (isFromUI) {
-					object tempVar =this.GetType().GetField("hora" + orden + "Mesh").GetValue(this) ;
-                    if (!(tempVar is UnityEngine.UI.Text))
-                        tempVar = Boo.Lang.Runtime.RuntimeServices.Coerce(tempVar, typeof(UnityEngine.UI.Text));
-					UnityEngine.UI.Text horaText = ((UnityEngine.UI.Text)(tempVar));
+					UnityEngine.UI.Text horaText = (UnityEngine.UI.Text)this.GetType().GetField("hora" + orden + "Mesh").GetValue(this);
                     
-					object tempVar_1 =this.GetType().GetField("minutos" + orden + "Mesh").GetValue(this) ;
-                    if (!(tempVar_1 is UnityEngine.UI.Text))
-                        tempVar_1 = Boo.Lang.Runtime.RuntimeServices.Coerce(tempVar_1, typeof(UnityEngine.UI.Text));
-					UnityEngine.UI.Text minutosText = ((UnityEngine.UI.Text)(tempVar_1));
+					UnityEngine.UI.Text minutosText = (UnityEngine.UI.Text)this.GetType().GetField("minutos" + orden + "Mesh").GetValue(this);
 					
 					hora = horaText.text;
 					minutos = minutosText.text;

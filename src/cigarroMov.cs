@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -200,7 +199,7 @@ public class cigarroMov : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(RuntimeServices.op_Addition("entra colision con", other.name));
+		Debug.Log("entra colision con" + other.name);
 		enableMovement = false;
 		enableAnimation = false;
 		tipoFuego = 0;
@@ -212,7 +211,7 @@ public class cigarroMov : MonoBehaviour
 	{
 		if (colliderEnabled)
 		{
-			Debug.Log(RuntimeServices.op_Addition("sale colision con", other.name));
+			Debug.Log("sale colision con" + other.name);
 			enableMovement = true;
 			enableAnimation = true;
 			comenzarFuego = false;

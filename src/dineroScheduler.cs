@@ -91,12 +91,12 @@ public class dineroScheduler : MonoBehaviour
 	{
 		if (PlayerPrefs.HasKey("altura"))
 		{
-			Debug.Log(RuntimeServices.op_Addition("seteando altura ", PlayerPrefs.GetInt("altura").ToString()));
+			Debug.Log("seteando altura " + PlayerPrefs.GetInt("altura").ToString());
 			texto1Mesh.text = PlayerPrefs.GetInt("altura").ToString();
 		}
 		if (PlayerPrefs.HasKey("edad"))
 		{
-			Debug.Log(RuntimeServices.op_Addition("seteando edad ", PlayerPrefs.GetInt("edad").ToString()));
+			Debug.Log("seteando edad " + PlayerPrefs.GetInt("edad").ToString());
 			texto3Mesh.text = PlayerPrefs.GetInt("edad").ToString();
 		}
 	}
@@ -141,7 +141,7 @@ public class dineroScheduler : MonoBehaviour
 			{
 				return;
 			}
-			Debug.Log(RuntimeServices.op_Addition("hit ", name));
+			Debug.Log("hit " + name);
 			if (name.Contains("alturaText"))
 			{
 				// Each field opens a number pad, points textoMesh at its own TextMesh and clears
@@ -223,7 +223,7 @@ public class dineroScheduler : MonoBehaviour
 				// Days since the last entry, rounded: 1.6 days shows as 2.
 				int num4 = (int)Mathf.Round((float)timeSpan.TotalDays);
 				num2 = PlayerPrefs.GetInt("ultimoPeso");
-				first_msj.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cuando iniciaste el día ", date.ToShortDateString()), "\n"), "tu peso era "), PlayerPrefs.GetInt("pesoInitialized").ToString()), " kilos"), "\n"), "Tu medición  anterior hace "), num4.ToString()), " días"), "\n"), " fue "), num2.ToString()), " kilos"), "\n"), "y hoy estas pesando "), pesoTexto), " kilos");
+				first_msj.text = "Cuando iniciaste el día " + date.ToShortDateString() + "\n" + "tu peso era " + PlayerPrefs.GetInt("pesoInitialized").ToString() + " kilos" + "\n" + "Tu medición  anterior hace " + num4.ToString() + " días" + "\n" + " fue " + num2.ToString() + " kilos" + "\n" + "y hoy estas pesando " + pesoTexto + " kilos";
 				num3 = default(int);
 			}
 			else
@@ -267,23 +267,23 @@ public class dineroScheduler : MonoBehaviour
 				if (num > num2)
 				{
 					num3 = num - num2;
-					msj.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("+", num3), "kg");
+					msj.text = "+" + num3 + "kg";
 					msj.color = red;
 				}
 				else if (num < num2)
 				{
 					num3 = num2 - num;
-					msj.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("-", num3), "kg");
+					msj.text = "-" + num3 + "kg";
 					msj.color = green;
 				}
 				else
 				{
-					msj.text = RuntimeServices.op_Addition("0", "kg");
+					msj.text = "0" + "kg";
 				}
 			}
 			else
 			{
-				first_msj.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("De ahora en mas podrás hacer un ", "\n"), "seguimiento de tu peso diariamente"), "\n"), "ingresando a esta sección de la aplicación");
+				first_msj.text = "De ahora en mas podrás hacer un " + "\n" + "seguimiento de tu peso diariamente" + "\n" + "ingresando a esta sección de la aplicación";
 			}
 			// The current weight and time become the baseline for the next submission.
 			PlayerPrefs.SetInt("ultimoPeso", num);
@@ -305,8 +305,8 @@ public class dineroScheduler : MonoBehaviour
 		{
 			float num3 = (float)altura / 100f;
 			num = (float)peso / (num3 * num3);
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("peso ", peso), " altura_in "), num3));
-			Debug.Log(RuntimeServices.op_Addition("resultado ", num));
+			Debug.Log("peso " + peso + " altura_in " + num3);
+			Debug.Log("resultado " + num);
 			num2 = Mathf.Round(num * 100f) / 100f;
 		}
 		else

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
@@ -103,7 +102,7 @@ public class formularioOriginal : MonoBehaviour
             if (Physics.Raycast(ray, out hit, 100))
             {
                 var name = hit.transform.gameObject.name;
-                Debug.Log(RuntimeServices.op_Addition("click ", name));
+                Debug.Log("click " + name);
                 if (hit.transform.gameObject != null)
                 {
                     if (name.Contains("nombreText"))

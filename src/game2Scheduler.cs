@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
@@ -57,7 +56,7 @@ public class game2Scheduler : MonoBehaviour
             // example, t = 75 s gives "01:15".
             string minutes = Mathf.Floor(t / 60).ToString("00");
             string seconds = Mathf.Floor(t % 60).ToString("00");
-            timerText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(minutes, ":"), seconds);
+            timerText.text = minutes + ":" + seconds;
         }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
@@ -58,7 +57,7 @@ public class gameScheduler : MonoBehaviour
             {
                 if (hit.transform.gameObject != null)
                 {
-                    Debug.Log(RuntimeServices.op_Addition("name", hit.transform.gameObject.name));
+                    Debug.Log("name" + hit.transform.gameObject.name);
                     string name = hit.transform.gameObject.name;
                     // Junk is identified by tag and vegetables by name substring. Both only count
                     // while validate is true.
