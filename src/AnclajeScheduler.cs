@@ -155,8 +155,8 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
             ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
             if (UnityEngine.Physics.Raycast(ray, out hit, 100))
             {
-                string name =((UnityEngine.Object) hit.transform.gameObject).name;
-                if (!((UnityEngine.Object) hit.transform.gameObject == (UnityEngine.Object) null))
+                string name = hit.transform.gameObject.name;
+                if (hit.transform.gameObject != null)
                 {
                 	UnityEngine.Debug.Log("hit.transform.gameObject "+name);
                 	if (hit.transform.tag == "form")

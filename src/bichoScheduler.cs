@@ -32,28 +32,26 @@ public class bichoScheduler : UnityEngine.MonoBehaviour
             UnityEngine.GameObject entity = null;
             UnityEngine.GameObject entity2 = null;
 
-            int tempSwitch = randomBicho;
-            if (tempSwitch == 0) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("hamburguesa"));
-            else if (tempSwitch == 1) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("papas"));
-            else if (tempSwitch == 2) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("cocacola"));
-            else if (tempSwitch == 3) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal1"));
-            else if (tempSwitch == 4) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal2"));
-            else if (tempSwitch == 5) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal3"));
+            if (randomBicho == 0) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("hamburguesa"));
+            else if (randomBicho == 1) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("papas"));
+            else if (randomBicho == 2) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("cocacola"));
+            else if (randomBicho == 3) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal1"));
+            else if (randomBicho == 4) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal2"));
+            else if (randomBicho == 5) entity = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal3"));
 
 
 
             // This yields 0–5, so vegetal1 to vegetal6. Every prefab must sit in Resources and
             // carry a bichoMovement component.
             randomBicho = UnityEngine.Random.Range(0, 6);
-            int randomBicho1 = randomBicho;
-            if (randomBicho1 == 0) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal1"));
-            else if (randomBicho1 == 1) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal2"));
-            else if (randomBicho1 == 2) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal3"));
-            else if (randomBicho1 == 3) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal4"));
-            else if (randomBicho1 == 4) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal5"));
-            else if (randomBicho1 == 5) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal6"));
-            else if (randomBicho1 == 6) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal7"));
-            else if (randomBicho1 == 7) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal8"));
+            if (randomBicho == 0) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal1"));
+            else if (randomBicho == 1) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal2"));
+            else if (randomBicho == 2) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal3"));
+            else if (randomBicho == 3) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal4"));
+            else if (randomBicho == 4) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal5"));
+            else if (randomBicho == 5) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal6"));
+            else if (randomBicho == 6) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal7"));
+            else if (randomBicho == 7) entity2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("vegetal8"));
 
 
             // Horizontal start lies within ±0.27 of center.
@@ -82,17 +80,15 @@ public class bichoScheduler : UnityEngine.MonoBehaviour
         // 0 starts at the bottom moving up; anything else starts at the top moving down, flipped.
         if (dirY == 0)
         {
-            float x = -0.67f;
             UnityEngine.Vector3 position = elto.transform.position;
-            position.y = x;
+            position.y = -0.67f;
             elto.transform.position = position;
             despY = UnityEngine.Random.Range(.1f, 1.4f);
         }
         else
         {
-            float x = 0.67f;
             UnityEngine.Vector3 position = elto.transform.position;
-            position.y = x;
+            position.y = 0.67f;
             elto.transform.position = position;
             despY = UnityEngine.Random.Range(-.1f, -1.4f);
             ((bichoMovement)elto.GetComponent(typeof(bichoMovement))).flip();

@@ -19,10 +19,10 @@ public class boton : UnityEngine.MonoBehaviour
             {
                 // The backfromApp flag is set on any hit, not just on the back object.
                 UnityEngine.PlayerPrefs.SetInt("backfromApp", 1);
-                if (!((UnityEngine.Object)hit.transform.gameObject == (UnityEngine.Object)null))
+                if (hit.transform.gameObject != null)
                 {
                     // previousLevel is set in the Inspector and must name a scene in the build.
-                    if (((UnityEngine.Object)hit.transform.gameObject).name == "back")
+                    if (hit.transform.gameObject.name == "back")
                     {
                         UnityEngine.Application.LoadLevel(previousLevel);
                     }

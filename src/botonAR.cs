@@ -20,7 +20,7 @@ public class botonAR : UnityEngine.MonoBehaviour
                 UnityEngine.Debug.Log("toqq hit 1");
             // hit is a field and keeps the last successful raycast, so this check can pass when
             // the current ray misses.
-            if (hit.transform != null && !((UnityEngine.Object)hit.transform.gameObject == (UnityEngine.Object)null))
+            if (hit.transform != null && hit.transform.gameObject != null)
                 UnityEngine.Debug.Log("toqq2");
 
         }

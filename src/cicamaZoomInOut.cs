@@ -25,15 +25,11 @@ public class cicamaZoomInOut : MonoBehaviour
 	{
 		if (tipo == 0)
 		{
-			float num = transform.localScale.x + delta * Time.deltaTime;
 			Vector3 localScale = transform.localScale;
-			float num2;
-			localScale.x = (num2 = num);
+			localScale.x = transform.localScale.x + delta * Time.deltaTime;
 			transform.localScale = localScale;
-			float num3 = transform.localScale.y + delta * Time.deltaTime;
 			Vector3 localScale2 = transform.localScale;
-			float num4;
-			localScale2.y = (num4 = num3);
+			localScale2.y = transform.localScale.y + delta * Time.deltaTime;
 			transform.localScale = localScale2;
 			// Growing ends once y passes 0.11; only y is tested, so x drifts with it but does not
 			// decide the switch.
@@ -44,15 +40,11 @@ public class cicamaZoomInOut : MonoBehaviour
 		}
 		else
 		{
-			float num5 = transform.localScale.x - delta * Time.deltaTime;
 			Vector3 localScale3 = transform.localScale;
-			float num6;
-			localScale3.x = (num6 = num5);
+			localScale3.x = transform.localScale.x - delta * Time.deltaTime;
 			transform.localScale = localScale3;
-			float num7 = transform.localScale.y - delta * Time.deltaTime;
 			Vector3 localScale4 = transform.localScale;
-			float num8;
-			localScale4.y = (num8 = num7);
+			localScale4.y = transform.localScale.y - delta * Time.deltaTime;
 			transform.localScale = localScale4;
 			// Shrinking ends once y drops below 0.09.
 			if (!(transform.localScale.y >= 0.09f))

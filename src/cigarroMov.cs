@@ -68,10 +68,8 @@ public class cigarroMov : MonoBehaviour
 	{
 		if (enableMovement)
 		{
-			float num = transform.position.y - despY * Time.deltaTime;
 			Vector3 position = transform.position;
-			float y;
-			position.y = (y = num);
+			position.y = transform.position.y - despY * Time.deltaTime;
 			transform.position = position;
 		}
 		if (enableAnimation)
@@ -129,11 +127,8 @@ public class cigarroMov : MonoBehaviour
 			// The fire object is placed at the cigarette, shifted 1.38 units along x, then
 			// parented so it follows the cigarette.
 			fuegoAnim.transform.position = transform.position;
-			float num = fuegoAnim.transform.localPosition.x + 1.38f;
 			Vector3 localPosition = fuegoAnim.transform.localPosition;
-			float x;
-			float num2;
-			localPosition.x = (num2 = num);
+			localPosition.x = fuegoAnim.transform.localPosition.x + 1.38f;
 			fuegoAnim.transform.localPosition = localPosition;
 			fuegoAnim.transform.parent = transform;
 		}
@@ -146,8 +141,8 @@ public class cigarroMov : MonoBehaviour
 		if (!(Time.time - timerGusano <= UnityEngine.Random.Range(random_min, random_max)))
 		{
 			timerGusano = Time.time;
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("gusano"));
-			gameObject.transform.position = transform.position;
+			GameObject gusano = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("gusano"));
+			gusano.transform.position = transform.position;
 		}
 	}
 

@@ -41,24 +41,18 @@ public class cigarroScheduler : MonoBehaviour
 				delta += 2;
 			}
 			// With delta 2 the next spawn comes between 3 and 6 s later.
-			randomTimer = UnityEngine.Random.Range(1f + (float)delta, 4f + (float)delta);
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("cigarro"));
-			float num;
+			randomTimer = UnityEngine.Random.Range(1f + delta, 4f + delta);
+			GameObject cigarro = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("cigarro"));
 			// Spawn x is random in −0.3 to 0.6 and y is fixed at 1.6; the second random draw
 			// becomes the fall speed, 0.1 to 1.4 units per second.
-			float num2 = (num = UnityEngine.Random.Range(-0.3f, 0.6f));
-			Vector3 position = gameObject.transform.position;
-			float y;
-			float x;
-			position.x = (x = num);
-			gameObject.transform.position = position;
-			num = UnityEngine.Random.Range(0.1f, 1.4f);
-			float num3 = (y = 1.6f);
-			Vector3 position2 = gameObject.transform.position;
-			float z;
-			position2.y = (z = y);
-			gameObject.transform.position = position2;
-			((cigarroMov)gameObject.GetComponent(typeof(cigarroMov))).setDirection(num);
+			Vector3 position = cigarro.transform.position;
+			position.x = UnityEngine.Random.Range(-0.3f, 0.6f);
+			cigarro.transform.position = position;
+			float velocidad = UnityEngine.Random.Range(0.1f, 1.4f);
+			Vector3 position2 = cigarro.transform.position;
+			position2.y = 1.6f;
+			cigarro.transform.position = position2;
+			((cigarroMov)cigarro.GetComponent(typeof(cigarroMov))).setDirection(velocidad);
 		}
 	}
 

@@ -47,7 +47,6 @@ public class comidaSelector : MonoBehaviour
 			{
 				// The tapped object's name is saved as the meal type under "tipoComida".
 				PlayerPrefs.SetString("tipoComida", hit.transform.gameObject.name);
-				string @string = PlayerPrefs.GetString("tipoComida");
 				desayuno.active = false;
 				cena.active = false;
 				almuerzo.active = false;

@@ -192,19 +192,17 @@ public class dineroScheduler : MonoBehaviour
 			// Stops keyboard mirroring so later keyboard changes leave the submitted values alone.
 			enableForm = false;
 			Debug.Log("boit1");
-			object obj = null;
 			PlayerPrefs.SetInt("altura", UnityBuiltins.parseInt(texto1Mesh.text));
 			string pesoTexto = texto2Mesh.text;
-			bool flag = false;
+			bool primeraVez = false;
 			edad = UnityBuiltins.parseInt(texto3Mesh.text);
 			PlayerPrefs.SetInt("edad", edad);
 			// The first submission stores the start date and starting weight; those stay fixed for
 			// later messages.
 			if (!PlayerPrefs.HasKey("DateInitialized"))
 			{
-				flag = true;
-				obj = DateTime.Now;
-				PlayerPrefs.SetString("DateInitialized", obj.ToString());
+				primeraVez = true;
+				PlayerPrefs.SetString("DateInitialized", DateTime.Now.ToString());
 				PlayerPrefs.SetInt("pesoInitialized", UnityBuiltins.parseInt(pesoTexto));
 				Debug.Log("setting date first time");
 			}
@@ -213,67 +211,66 @@ public class dineroScheduler : MonoBehaviour
 			// DateInitialized and lastDate are saved with DateTime.ToString and read back with
 			// Convert.ToDateTime, so both use the current culture's date format.
 			DateTime date = Convert.ToDateTime(PlayerPrefs.GetString("DateInitialized"));
-			int num = UnityBuiltins.parseInt(pesoTexto);
-			int num2 = default(int);
-			int num3;
+			int peso = UnityBuiltins.parseInt(pesoTexto);
+			int pesoAnterior;
+			int diferencia;
 			if (PlayerPrefs.HasKey("ultimoPeso"))
 			{
-				DateTime date2 = Convert.ToDateTime(PlayerPrefs.GetString("lastDate"));
-				TimeSpan timeSpan = now.Subtract(date2);
+				DateTime fechaAnterior = Convert.ToDateTime(PlayerPrefs.GetString("lastDate"));
+				TimeSpan timeSpan = now.Subtract(fechaAnterior);
 				// Days since the last entry, rounded: 1.6 days shows as 2.
-				int num4 = (int)Mathf.Round((float)timeSpan.TotalDays);
-				num2 = PlayerPrefs.GetInt("ultimoPeso");
-				first_msj.text = "Cuando iniciaste el día " + date.ToShortDateString() + "\n" + "tu peso era " + PlayerPrefs.GetInt("pesoInitialized").ToString() + " kilos" + "\n" + "Tu medición  anterior hace " + num4.ToString() + " días" + "\n" + " fue " + num2.ToString() + " kilos" + "\n" + "y hoy estas pesando " + pesoTexto + " kilos";
-				num3 = default(int);
+				int dias = (int)Mathf.Round((float)timeSpan.TotalDays);
+				pesoAnterior = PlayerPrefs.GetInt("ultimoPeso");
+				first_msj.text = "Cuando iniciaste el día " + date.ToShortDateString() + "\n" + "tu peso era " + PlayerPrefs.GetInt("pesoInitialized").ToString() + " kilos" + "\n" + "Tu medición  anterior hace " + dias.ToString() + " días" + "\n" + " fue " + pesoAnterior.ToString() + " kilos" + "\n" + "y hoy estas pesando " + pesoTexto + " kilos";
 			}
 			else
 			{
-				num2 = PlayerPrefs.GetInt("pesoInitialized");
+				pesoAnterior = PlayerPrefs.GetInt("pesoInitialized");
 			}
-			string text2 = null;
+			string categoria = null;
 			// Uses the stored height, just saved above, not the text field directly.
-			float num5 = calculaIMC(num, PlayerPrefs.GetInt("altura"));
-			imcText.text = num5.ToString();
+			float imc = calculaIMC(peso, PlayerPrefs.GetInt("altura"));
+			imcText.text = imc.ToString();
 			// Categories: below 18.5 underweight, 18.5 to under 25 normal, 25 to under 30
 			// overweight, 30 and up obese.
-			if (!(num5 >= min))
+			if (!(imc >= min))
 			{
-				text2 = "Peso inferior al normal";
+				categoria = "Peso inferior al normal";
 				categoriaText.color = red;
 				imcText.color = red;
 			}
-			else if (!(num5 >= med))
+			else if (!(imc >= med))
 			{
-				text2 = "Normal";
+				categoria = "Normal";
 				categoriaText.color = green;
 			}
-			else if (!(num5 >= 30f))
+			else if (!(imc >= 30f))
 			{
-				text2 = "Peso superior al normal";
+				categoria = "Peso superior al normal";
 				categoriaText.color = red;
 				imcText.color = red;
 			}
 			else
 			{
-				text2 = "Obesidad";
+				categoria = "Obesidad";
 				categoriaText.color = red;
 				imcText.color = red;
 			}
-			categoriaText.text = text2;
+			categoriaText.text = categoria;
 			// The weight change is shown only from the second submission on; the first shows a
 			// welcome text.
-			if (!flag)
+			if (!primeraVez)
 			{
-				if (num > num2)
+				if (peso > pesoAnterior)
 				{
-					num3 = num - num2;
-					msj.text = "+" + num3 + "kg";
+					diferencia = peso - pesoAnterior;
+					msj.text = "+" + diferencia + "kg";
 					msj.color = red;
 				}
-				else if (num < num2)
+				else if (peso < pesoAnterior)
 				{
-					num3 = num2 - num;
-					msj.text = "-" + num3 + "kg";
+					diferencia = pesoAnterior - peso;
+					msj.text = "-" + diferencia + "kg";
 					msj.color = green;
 				}
 				else
@@ -286,9 +283,8 @@ public class dineroScheduler : MonoBehaviour
 				first_msj.text = "De ahora en mas podrás hacer un " + "\n" + "seguimiento de tu peso diariamente" + "\n" + "ingresando a esta sección de la aplicación";
 			}
 			// The current weight and time become the baseline for the next submission.
-			PlayerPrefs.SetInt("ultimoPeso", num);
-			obj = DateTime.Now;
-			PlayerPrefs.SetString("lastDate", obj.ToString());
+			PlayerPrefs.SetInt("ultimoPeso", peso);
+			PlayerPrefs.SetString("lastDate", DateTime.Now.ToString());
 			boton.active = false;
 		}
 	}
@@ -299,21 +295,21 @@ public class dineroScheduler : MonoBehaviour
 	/// </summary>
 	public virtual float calculaIMC(int peso, int altura)
 	{
-		float num = 0f;
-		float num2;
+		float imc = 0f;
+		float resultado;
 		if (!RuntimeServices.EqualityOperator(peso, string.Empty) && !RuntimeServices.EqualityOperator(altura, string.Empty))
 		{
-			float num3 = (float)altura / 100f;
-			num = (float)peso / (num3 * num3);
-			Debug.Log("peso " + peso + " altura_in " + num3);
-			Debug.Log("resultado " + num);
-			num2 = Mathf.Round(num * 100f) / 100f;
+			float alturaMetros = altura / 100f;
+			imc = peso / (alturaMetros * alturaMetros);
+			Debug.Log("peso " + peso + " altura_in " + alturaMetros);
+			Debug.Log("resultado " + imc);
+			resultado = Mathf.Round(imc * 100f) / 100f;
 		}
 		else
 		{
-			num2 = 0f;
+			resultado = 0f;
 		}
-		return num2;
+		return resultado;
 	}
 
 	/// <summary>

@@ -131,9 +131,7 @@ public class game2Scheduler : MonoBehaviour
 
             cigarroSchedulerJS.comenzarMethod(false);
             cigarros = GameObject.FindGameObjectsWithTag("cigarros");
-            int i = 0;
-            GameObject[] arr = cigarros;
-            for (int ui = arr.Length; i < ui; i++)
+            for (int i = 0; i < cigarros.Length; i++)
                 Destroy(cigarros[i]);
         }
     }

@@ -44,12 +44,6 @@ public class gameScheduler : MonoBehaviour
 
     public virtual void detectarBoton()
     {
-        GameObject soltar;
-        float newY;
-        Vector3 position;
-        float newY2;
-        Vector3 position2;
-
         if (Input.GetMouseButtonDown(0))
         {
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -66,11 +60,10 @@ public class gameScheduler : MonoBehaviour
                         contador++;
                         contadorText.text = contador.ToString();
                         // The "+1" marker spawns 0.2 units above the tapped object.
-                        soltar = (GameObject)(Instantiate(Resources.Load("masuno")));
+                        GameObject soltar = (GameObject)(Instantiate(Resources.Load("masuno")));
                         soltar.transform.position = hit.transform.position;
-                        newY = soltar.transform.position.y + 0.2f;
-                        position = soltar.transform.position;
-                        position.y = newY;
+                        Vector3 position = soltar.transform.position;
+                        position.y = soltar.transform.position.y + 0.2f;
                         soltar.transform.position = position;
                         StartCoroutine(((bichoMovement)(hit.transform.gameObject.GetComponent(typeof(bichoMovement)))).destruir());
                     }
@@ -79,12 +72,11 @@ public class gameScheduler : MonoBehaviour
                         // There is no lower bound, so the score can go negative.
                         contador--;
                         contadorText.text = contador.ToString();
-                        soltar = (GameObject)(Instantiate(Resources.Load("menosuno")));
+                        GameObject soltar = (GameObject)(Instantiate(Resources.Load("menosuno")));
                         soltar.transform.position = hit.transform.position;
-                        newY2 = soltar.transform.position.y + 0.2f;
-                        position2 = soltar.transform.position;
-                        position2.y = newY2;
-                        soltar.transform.position = position2;
+                        Vector3 position = soltar.transform.position;
+                        position.y = soltar.transform.position.y + 0.2f;
+                        soltar.transform.position = position;
                         StartCoroutine(((bichoMovement)(hit.transform.gameObject.GetComponent(typeof(bichoMovement)))).destruir());
                     }
                     else if (name.Contains("boton_acept"))

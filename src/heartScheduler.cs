@@ -35,7 +35,6 @@ public class heartScheduler : MonoBehaviour {
 		DateTime startDate_ini = Convert.ToDateTime(PlayerPrefs.GetString("dateInstaled"));
 		TimeSpan elapsed = today.Subtract(startDate_ini);	
 
-		int cant_hours = (int) Mathf.Round((float) elapsed.TotalHours);
 		Debug.Log(elapsed.TotalHours);
 
 		// Bar 1 fills over 20 minutes; the others fill over 8 hours up to 43200 hours. None is

@@ -118,11 +118,8 @@ public class selectorConsejos : MonoBehaviour {
 		}
 	}
 	public void createRandomically(){
-		List<int> numbers = null;
-		int conter = 1;
+		List<int> numbers = new List<int> ();
 		int i = 1;
-
-		numbers = new List<int> ();
 
 		// Draws until each of 1..8 has been picked once; duplicates are rejected and redrawn, so
 		// the loop only ends after every value is drawn.
@@ -138,7 +135,6 @@ public class selectorConsejos : MonoBehaviour {
 				Debug.Log ("luego name"+sprite1.name);
 				sprite1.transform.position = new Vector3 (deltaX, sprite1.transform.position.y, sprite1.transform.position.z);
 				sprite1.transform.parent = transform;
-				conter += 1;
 				// Cards are spaced 16 units apart starting at deltaX.
 				deltaX += 16;
 				++i;
