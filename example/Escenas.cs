@@ -62,7 +62,7 @@ public static class Escenas
             Boton(videos[i], -0.45f + 0.3f * i, -0.2f, menu.application, "video");
         var logo = Obj("logo", 0, -0.6f, menu.application);
         logo.AddComponent<SpriteRenderer>();
-        logo.AddComponent<botonMOvement>();
+        logo.AddComponent<botonMovement>();
         logo.AddComponent<cicamaZoomInOut>();
         logo.AddComponent<u>();
         logo.AddComponent<sortinlayer>();

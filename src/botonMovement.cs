@@ -1,5 +1,5 @@
 [System.Serializable]
-public class botonMOvement : UnityEngine.MonoBehaviour
+public class botonMovement : UnityEngine.MonoBehaviour
 {
     public float speed = -1.5f;
     float amplitude = 0.1f;
