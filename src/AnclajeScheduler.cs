@@ -33,8 +33,8 @@ public class AnclajeScheduler : UnityEngine.MonoBehaviour
     private bool mustReturn = false;
     private float timeReturn = 0;
     /// <summary>
-    /// Glasses counted per day, indexed by the first character of a glass object's name, so that
-    /// character must be a digit from 0 to 6.
+    /// Glasses counted per reminder slot, indexed by the first character of a glass object's name
+    /// (a glass named "3a" belongs to slot 3), so that character must be a digit from 0 to 6.
     /// </summary>
     private int[] cantVasos = new int[7];
 	private System.Collections.ArrayList arrayVasos; 

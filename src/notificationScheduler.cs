@@ -123,7 +123,6 @@ public class notificationScheduler : MonoBehaviour {
 				if(name.Contains("info"))
 				{
 					cartelInfo.active = true;
-					string nameCartel = (hit.transform.gameObject).name;
 					// The object name is the key prefix. For example, info_comida reads
 					// "cantidad_info_comida", then "info_comida1" onward. A missing count yields 0
 					// lines.
@@ -151,8 +150,8 @@ public class notificationScheduler : MonoBehaviour {
 						{
 							Debug.Log("obtengo los del agua");
 							// Water entries also read the glass count stored as "vasos" + i.
-							var proxy = PlayerPrefs.GetString("vasos"+i);
-							value += "horario " + i + "  "+ str + " cant. vasos " + proxy + "\n";
+							var vasos = PlayerPrefs.GetString("vasos"+i);
+							value += "horario " + i + "  "+ str + " cant. vasos " + vasos + "\n";
 						}
 						else
 						{
