@@ -33,10 +33,10 @@ public class cigarroScheduler : MonoBehaviour
 		if (!(Time.time - timer <= randomTimer) && comenzar)
 		{
 			timer = Time.time;
-			GameObject[] array = GameObject.FindGameObjectsWithTag("cigarros");
+			GameObject[] cigarros = GameObject.FindGameObjectsWithTag("cigarros");
 			// Each time the count of "cigarros"-tagged objects is a multiple of 10, including
 			// zero, the interval range moves up by 2 s.
-			if (array.Length % 10 == 0)
+			if (cigarros.Length % 10 == 0)
 			{
 				delta += 2;
 			}
